@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SceneTwoStateController : StateController
+{
+    public override ControllerType StateControllerType()
+    {
+            return ControllerType.SceneTwo;
+    }
+}

@@ -83,7 +83,7 @@ public abstract class Window : MonoBehaviour
                 sc = (SceneOneStateController)stateController;
                 break;
             case StateController.ControllerType.SceneTwo:
-                sc = (SceneOneStateController)stateController;
+                sc = (SceneTwoStateController)stateController;
                 break;
             default:
                 break;

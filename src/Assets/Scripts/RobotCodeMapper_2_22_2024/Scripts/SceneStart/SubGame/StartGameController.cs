@@ -31,6 +31,32 @@ public class StartGameController : SubGameController
     }
   }
 
+  // ! The start menu has no camera or computer
+  public override void HandleSwitchCameras()
+  {
+
+  }
+
+  public override void HandleComputerInteractions()
+  {
+
+  }
+
+  public override void HandleSetUpAnimator()
+  {
+
+  }
+
+  public override void HandleMenuInteractions()
+  {
+    gameWindows[0].gameObject.SetActive(true);
+  }
+
+  public override ControllerType SubGameControllerType()
+  {
+    return ControllerType.SceneStart;
+  }
+
   // Start is called before the first frame update
   private void Start()
   {

@@ -44,11 +44,12 @@ public class StartOptionsWindow : Window
   }
   void HandleSelectCredits()
   {
-
+    GameObject creditsText = textDictionary["CreditsText"].gameObject;
+    creditsText.SetActive(!creditsText.activeSelf);
   }
 
   void HandleSelectOptions()
   {
-
+    gameController.HandleMenuInteractions();
   }
 }

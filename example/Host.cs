@@ -6,6 +6,7 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Video;
 
@@ -33,6 +34,7 @@ public static class Host
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         Dictionary<(object, string), string> before = Facts();
+        int scene = SceneManager.GetActiveScene().buildIndex;
         switch (words[0])
         {
             case "click":
@@ -68,7 +70,7 @@ public static class Host
                 Console.WriteLine("unknown command: " + line);
                 return;
         }
-        Print(before, Facts());
+        Print(before, Facts(), scene == SceneManager.GetActiveScene().buildIndex);
         if (quit) Console.WriteLine("quit");
     }
 
@@ -125,13 +127,13 @@ public static class Host
                 facts[(animator, "trigger")] = animator.triggers.Count.ToString();
             }
             if (go.GetComponent<Player>() != null || go.GetComponent<Enemy>() != null || go.GetComponent<Shot>() != null
-                || go.GetComponent<AddRoom>() != null || go.CompareTag("Boss") || go.name.StartsWith("ClosedRoom"))
+                || go.GetComponent<AddRoom>() != null || go.CompareTag("Boss") || go.name.StartsWith("ClosedRoom") || go.tag.EndsWith("Life"))
                 facts[(go, "at")] = "at " + (Vector2)go.transform.position;
         }
         return facts;
     }
 
-    static void Print(Dictionary<(object, string), string> before, Dictionary<(object, string), string> after)
+    static void Print(Dictionary<(object, string), string> before, Dictionary<(object, string), string> after, bool sameScene)
     {
         foreach (KeyValuePair<(object, string), string> fact in after)
         {
@@ -142,7 +144,7 @@ public static class Host
             Console.WriteLine(fact.Key.Item2 == "state" || fact.Key.Item2 == "view" ? value : Label(fact.Key.Item1) + " " + value);
         }
         foreach ((object, string) key in before.Keys)
-            if (key.Item2 == "at" && !after.ContainsKey(key)) Console.WriteLine(Label(key.Item1) + " gone");
+            if (sameScene && key.Item2 == "at" && !after.ContainsKey(key)) Console.WriteLine(Label(key.Item1) + " gone");
     }
 
     static string Label(object o)

@@ -304,6 +304,7 @@ public static class Scenes
     {
         GameController game = Game(true, out SceneTwoStateController state, out SceneTwoSubGameController sub);
         game.blurWindows = new Window[] { Blur<S2BlurWindow>("ExpoBlur", 3, true, sub, state) };
+        game.gameWindows = new Window[] { game.gameWindows[0], Add<StaticWindow>("Shell", null, false) };
     }
 
     // The prototype room: TestGameController, StateManager on the laptop, and PlayerController's mouse ray.

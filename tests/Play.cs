@@ -30,7 +30,7 @@ static class Play
 
     public static bool Shown(string path) => Object(path).activeInHierarchy;
 
-    public static T One<T>() => Engine.scene.Select(g => g.GetComponent<T>()).First(c => c != null);
+    public static T One<T>() => Engine.scene.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
     public static int State => One<StateController>().currentState;
 

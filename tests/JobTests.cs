@@ -227,11 +227,15 @@ public class JobTests
     {
         Scene("test");
         StateManager manager = One<StateManager>();
-        Run(Enumerable.Repeat("click ExspositionPageButton", 4).ToArray());
+        Run("click ExspositionPageButton", "click ExspositionPageButton");
+        Assert.False(Shown("ExspositionWindow/Page1"));
+        Assert.True(Shown("ExspositionWindow/Page2"));
+        Run("click ExspositionPageButton", "click ExspositionPageButton");
         Assert.Equal(1, manager.currentState);
-        Run("key m", "click WhiteBoardStoryNext");
-        Assert.True(Shown("BrainStormingWindow"));
-        Run(Enumerable.Repeat("click BrainStormingButton", 4).ToArray());
+        Run("key m", "click WhiteBoardStoryNext", "click BrainStormingButton", "click BrainStormingButton");
+        Assert.False(Shown("BrainStormingWindow/Page1"));
+        Assert.True(Shown("BrainStormingWindow/Page2"));
+        Run("click BrainStormingButton", "click BrainStormingButton");
         Assert.True(Shown("CalendarWindow"));
         Run("click WhiteBoardStoryNext", "click ZeldaButton", "click AllChoicesBackButton", "click TetrisButton", "click AcceptChoiceButton");
         Assert.Equal(3, manager.currentState);

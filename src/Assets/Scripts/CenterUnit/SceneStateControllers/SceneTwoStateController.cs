@@ -207,7 +207,10 @@ public class TestGameController : MonoBehaviour
 
         if(currentExspositionPage < exsposition.Length)
         {
-            exsposition[currentExspositionPage].SetActive(false);
+            if (currentExspositionPage > 0)
+            {
+                exsposition[currentExspositionPage - 1].SetActive(false);
+            }
             exsposition[currentExspositionPage++].SetActive(true);
         }
     
@@ -226,7 +229,10 @@ public class TestGameController : MonoBehaviour
 
         if (currentBrainStormingPage < brainStorming.Length)
         {
-            brainStorming[currentBrainStormingPage].SetActive(false);
+            if (currentBrainStormingPage > 0)
+            {
+                brainStorming[currentBrainStormingPage - 1].SetActive(false);
+            }
             brainStorming[currentBrainStormingPage++].SetActive(true);
         }
     }

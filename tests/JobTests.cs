@@ -232,7 +232,9 @@ public class JobTests
         Assert.True(Shown("ExspositionWindow/Page2"));
         Run("click ExspositionPageButton", "click ExspositionPageButton");
         Assert.Equal(1, manager.currentState);
-        Run("key m", "click WhiteBoardStoryNext", "click BrainStormingButton", "click BrainStormingButton");
+        Run("key m", "click WhiteBoardStoryNext");
+        Assert.True(Shown("BrainStormingWindow"));
+        Run("click BrainStormingButton", "click BrainStormingButton");
         Assert.False(Shown("BrainStormingWindow/Page1"));
         Assert.True(Shown("BrainStormingWindow/Page2"));
         Run("click BrainStormingButton", "click BrainStormingButton");

@@ -15,21 +15,21 @@ public class PlayerController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        RaycastHit hitInfo2D;
+        RaycastHit hitInfo;
 
-        if(Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hitInfo2D, rayLength, layermask))
+        if(Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hitInfo, rayLength, layermask))
         {
-            Debug.Log(hitInfo2D);
+            Debug.Log(hitInfo);
         }
     }
 
     void CheckRayCast()
     {
-        RaycastHit hitInfo2D;
+        RaycastHit hitInfo;
 
-        if (Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hitInfo2D, rayLength, layermask))
+        if (Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hitInfo, rayLength, layermask))
         {
-            Debug.Log(hitInfo2D.collider.name);
+            Debug.Log(hitInfo.collider.name);
         }
     }
 }

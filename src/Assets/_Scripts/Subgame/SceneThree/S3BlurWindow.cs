@@ -108,8 +108,7 @@ public class S3BlurWindow : Window
     /// <returns></returns>
     IEnumerator PlayText()
     {
-        string elementTwo = "taco";
-        foreach (char character in elementTwo)
+        foreach (char character in "taco")
         {
             textDictionary["HackingText"].text += character;
             yield return new WaitForSeconds(0.015f);

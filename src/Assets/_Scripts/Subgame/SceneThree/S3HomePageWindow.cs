@@ -50,8 +50,7 @@ public class S3HomePageWindow : Window
     // ! Plays the text coroutine
     IEnumerator PlayText()
     {
-        string elementTwo = "UTube.com";
-        foreach (char character in elementTwo)
+        foreach (char character in "UTube.com")
         {
             displayText.text += character;
             yield return new WaitForSeconds(0.05f);
